@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class Tool : MonoBehaviour {
+
+	public static int rowSizeAfter;
+	public static int colSizeAfter = 0;
+	
+	/// <summary>
+	/// Rotates text into vertical columns, right to left, padding with full-width spaces.
+	/// rowSizeAfter is static and only ever grows across calls.
+	/// </summary>
+	public static string tate(string input) {
+		
+		string[] rowSplits = input.Split('\n');
+		colSizeAfter = rowSplits.Length;
+		for (int i = 0; i < rowSplits.Length; i++) {
+
+			if (rowSplits[i].Length > rowSizeAfter) {
+				rowSizeAfter = rowSplits[i].Length;
+			}
+		}
+
+		string result = string.Empty;
+		for (int i = 0; i < rowSizeAfter; i++) {
+			for (int j = 0; j < colSizeAfter; j++) {
+				int j1 = colSizeAfter - 1 - j;
+				// The -1 drops each row's last character, such as a trailing CR.
+				if (i < rowSplits[j1].Length - 1) {
+					result += rowSplits[j1].Substring(i, 1);
+					result += "　";
+				}else{
+					result += "　";
+					result += "　";
+				}
+			}
+			result += System.Environment.NewLine;
+		}
+
+		return result;
+	}
+}
