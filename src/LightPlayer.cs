@@ -20,7 +20,7 @@ public class LightPlayer : MonoBehaviour {
 			
 		public void ChangeIntensity(int x){
 			for (int i = 0; i < LightGraph.num_light; i++) {
-				lights[i].intensity = (LightGraph.y[i,x] - 284f) / 0.8f;
+				lights[i].intensity = (LightGraph.y[i,x] - 284f) * 0.8f;
 			}
 		}
 

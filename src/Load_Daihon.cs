@@ -69,6 +69,7 @@ public class Load_Daihon : MonoBehaviour {
         d7.text = afterConvert[6];
         d8.text = afterConvert[7];
         d9.text = afterConvert[8];
+        d10.text = afterConvert[9];
     }
     
     void OnEnable() {
