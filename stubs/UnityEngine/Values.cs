@@ -6,13 +6,8 @@ namespace UnityEngine {
 	public struct Vector2 {
 		public float x, y;
 
-		public Vector2(float x, float y) {
-			this.x = x;
-			this.y = y;
-		}
-
 		public static implicit operator Vector2(Vector3 v) {
-			return new Vector2(v.x, v.y);
+			return new Vector2 { x = v.x, y = v.y };
 		}
 	}
 
