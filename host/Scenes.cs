@@ -70,7 +70,6 @@ static class Scenes {
 		sound.AddComponent<SoundControl>().audioClip = new AudioClip();
 		Make("PhotonManager").AddComponent<PhotonManager>();
 
-		// Every prop hears every tap; MoveTest's comes before ToolMove's, so a tap on ToolMove leaves the camera off.
 		Prop("MoveTest", null, 5f, 0f).AddComponent<MoveTest>();
 		Prop("ToolMove", null, -15f, 0f).AddComponent<ToolMove>();
 		GameObject networked = Prop("ToolMove2", null, -5f, 0f);

@@ -45,6 +45,8 @@ public class AudioGraph : MonoBehaviour
 			// depends on afterConvert.
 			if(!(graphStart)){
 				lineRenderer.SetVertexCount(22);
+				// Two points a script line, and 999 columns at the least.
+				y = new int[num_audio, Mathf.Max(999, Load_Daihon.afterConvert.Length*2 + 2)];
 
 				//y 初期化
 				for(int i=0;i<Load_Daihon.afterConvert.Length*2+2;i++){
@@ -89,13 +91,12 @@ public class AudioGraph : MonoBehaviour
 	       	vec = SettingCamera.ScreenToWorldPoint(d.pos);
 		    vec.z = 200;
 
-		    // The gap is truncated to int on each hit, so later columns within under 1 unit of it
-		    // can still win. pn stays 9999 if nothing matches.
-		    int gap = 9999;
+		    // The nearest column wins. pn stays 9999 if nothing matches.
+		    float gap = 9999;
 		    int pn = 9999;
 		    for(int i=0;i<22;i+=2){
 				if(Mathf.Abs(vec.x - ((float)113.2 - (i/2) * (float)2.75)) < gap){
-					gap = (int)Mathf.Abs(vec.x - ((float)113.2 - (i/2) * (float)2.75));
+					gap = Mathf.Abs(vec.x - ((float)113.2 - (i/2) * (float)2.75));
 					pn=i;
 				}
 			}

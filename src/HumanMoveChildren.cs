@@ -71,16 +71,17 @@ public class HumanMoveChildren : Photon.MonoBehaviour {
 		RaycastHit hit;
 		//タッチして、現在の座標から矢印を飛ばし、当たったかどうか
 		if(Physics.Raycast(ray,out hit)){
-			// Parts share one name, so hitting any part of this figure matches.
-			if(hit.collider.gameObject.name == this.gameObject.name){
+			// Parts share one name, so every part hears the hit; the part that was hit sets them all.
+			if(hit.collider.gameObject == this.gameObject){
+				bool select = !isSelect;
 				foreach(Transform child in _parent.transform){
-					child.GetComponent<HumanMoveChildren>().isSelect = !isSelect;
+					child.GetComponent<HumanMoveChildren>().isSelect = select;
 					child.GetComponent<HumanMoveChildren>().ColorChange();
 				}
 				// Ownership of the root's view is requested on every hit, whether selecting or
 				// deselecting.
 				_parent.GetComponent<HumanMoveParent>().Request();
-			}else{
+			}else if(hit.collider.gameObject.name != this.gameObject.name){
 				// A tap elsewhere deselects this part.
 				if(isSelect){
 					isSelect = false;
@@ -104,7 +105,7 @@ public class HumanMoveChildren : Photon.MonoBehaviour {
 
 
 			if(Physics.Raycast(ray,out hit,Mathf.Infinity)){
-				if(hit.collider.gameObject.name == this.gameObject.name){
+				if(hit.collider.gameObject == this.gameObject){
 					//drag処理開始
 					ObjToCursor(d);
 					// The drag only follows the finger that started on the figure.

@@ -13,7 +13,7 @@ public class LightGraph : MonoBehaviour {
 	public static int num_light = 4;
 	public static bool graphStart = false;
 	/// <summary>
-	/// Levels stay in 284..294. scroll*2+21 must stay below 999.
+	/// Levels stay in 284..294. Sized to the script when the graph starts.
 	/// </summary>
 	public static int[,] y = new int[num_light,999];
 	/// <summary>
@@ -53,6 +53,8 @@ public class LightGraph : MonoBehaviour {
 
 			if(!graphStart){//配列の初期化は一度だけ
 				lineRenderer.SetVertexCount(22);
+				// Two points a script line, and 999 columns at the least.
+				y = new int[num_light, Mathf.Max(999, Load_Daihon.afterConvert.Length*2 + 2)];
 				// Only afterConvert.Length*2+2 columns are filled. Light 3 starts off at 284, the
 				// others at 290.
 				for (int j = 0; j < (Load_Daihon.afterConvert.Length*2 + 2); j++) {
@@ -99,11 +101,11 @@ public class LightGraph : MonoBehaviour {
 			if (294f <= dragPosition.y)dragPosition.y = 294f;
 			if (dragPosition.y <= 284f)dragPosition.y = 284f;//上下限を超えたら調整
 			//クリックされた最寄のｘ配列を探す
-			int MIN_X = 9999;
+			float MIN_X = 9999;
 			int MIN_X_Number = 9999;
 			for (int i = 0; i < 22; i += 2) {
 				if (Mathf.Abs (dragPosition.x - (113.2f - (float)(i / 2) * 2.75f)) < MIN_X) {
-					MIN_X = (int)Mathf.Abs (dragPosition.x - (113.2f - (float)(i / 2) * 2.75f));//比較
+					MIN_X = Mathf.Abs (dragPosition.x - (113.2f - (float)(i / 2) * 2.75f));//比較
 					MIN_X_Number = i;//座標
 				}
 			}

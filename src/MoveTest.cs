@@ -71,9 +71,10 @@ public class MoveTest : MonoBehaviour {
 	private void OnTap(Tap t){
 		Ray ray = StageCamera.ScreenPointToRay(t.pos);
 		RaycastHit hit;
+		bool wasSelect = isSelect;
 		//タッチして、現在の座標から矢印を飛ばし、当たったかどうか
 		if(Physics.Raycast(ray,out hit)){
-			if(hit.collider.gameObject.name == this.gameObject.name){
+			if(hit.collider.gameObject == this.gameObject){
 				isSelect = !isSelect;
 			}else{
 				isSelect = false;
@@ -81,8 +82,11 @@ public class MoveTest : MonoBehaviour {
 		}else{
 			isSelect = false;
 		}
-		//色を変える
-		ColorChange();
+		// Only a prop whose selection changed touches the camera settings.
+		if(isSelect != wasSelect){
+			//色を変える
+			ColorChange();
+		}
 	}
 	//タッチイベントの開始と終了
 	private void OnDraggingStart(DragInfo d){
@@ -93,7 +97,7 @@ public class MoveTest : MonoBehaviour {
 
 			// A drag that starts on this object follows that finger, whether selected or not.
 			if(Physics.Raycast(ray,out hit,Mathf.Infinity)){
-				if(hit.collider.gameObject.name == this.gameObject.name){
+				if(hit.collider.gameObject == this.gameObject){
 					//drag処理開始
 						ObjToCursor(d);
 						dragIndex = d.index;

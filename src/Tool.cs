@@ -24,8 +24,8 @@ public class Tool : MonoBehaviour {
 		for (int i = 0; i < rowSizeAfter; i++) {
 			for (int j = 0; j < colSizeAfter; j++) {
 				int j1 = colSizeAfter - 1 - j;
-				// The -1 drops each row's last character, such as a trailing CR.
-				if (i < rowSplits[j1].Length - 1) {
+				// A trailing CR is not shown.
+				if (i < rowSplits[j1].TrimEnd('\r').Length) {
 					result += rowSplits[j1].Substring(i, 1);
 					result += "　";
 				}else{

@@ -72,9 +72,10 @@ public class ToolMove : MonoBehaviour {
 	private void OnTap(Tap t){
 		Ray ray = StageCamera.ScreenPointToRay(t.pos);
 		RaycastHit hit;
+		bool wasSelect = isSelect;
 		//タッチして、現在の座標から矢印を飛ばし、当たったかどうか
 		if(Physics.Raycast(ray,out hit)){
-			if(hit.collider.gameObject.name == this.gameObject.name){
+			if(hit.collider.gameObject == this.gameObject){
 				isSelect = !isSelect;
 			}else{
 				isSelect = false;
@@ -82,8 +83,11 @@ public class ToolMove : MonoBehaviour {
 		}else{
 			isSelect = false;
 		}
-		//色を変える
-		ColorChange();
+		// Only a prop whose selection changed touches the camera settings.
+		if(isSelect != wasSelect){
+			//色を変える
+			ColorChange();
+		}
 	}
 	//タッチイベントの開始と終了
 	private void OnDraggingStart(DragInfo d){
@@ -93,7 +97,7 @@ public class ToolMove : MonoBehaviour {
 		
 		
 		if(Physics.Raycast(ray,out hit,Mathf.Infinity)){
-			if(hit.collider.gameObject.name == this.gameObject.name){
+			if(hit.collider.gameObject == this.gameObject){
 				//drag処理開始
 				Vector3 worldPos = StageCamera.ScreenToWorldPoint(new Vector3(d.pos.x, d.pos.y, 30.0f));
 				// The finger-to-object offset is kept for the whole drag: an object at x 5 grabbed

@@ -109,7 +109,14 @@ public class JobTests {
 		Near(-8.072f, 0f, 0f, Named("ToolMove").transform.position);
 		Do("tap 95 163", "tap 400 450");
 		Assert.Equal(new Color(1f, 1f, 1f), Get<Renderer>("ToolMove").material.color);
+		// The props that stay unselected leave the camera off.
+		Do("tap 268 163");
+		Assert.False(Get<CameraPC>("StageCamera").enabled);
 		Do("drag 268 163 10 5");
+		Near(15f, 0f, 5f, Named("MoveTest").transform.position);
+		// A prop of the same name, as clones of one prefab have, is dragged alone.
+		Named("ToolMove").name = "MoveTest";
+		Do("drag 155 163 -50 0");
 		Near(15f, 0f, 5f, Named("MoveTest").transform.position);
 	}
 
@@ -125,13 +132,15 @@ public class JobTests {
 
 	[Fact]
 	public void TapOnAPartSelectsTheFigureAndDragMovesItWhole() {
-		Stage(false, "tap 355 207");
+		string printed = Stage(false, "tap 355 207");
+		// One request, heard by each OnRequest of the scene.
+		Assert.Equal(GameObject.scene.Count(o => o.GetComponent<OnRequest>() != null), printed.Split("requests ownership").Length - 1);
 		GameObject[] figure = GameObject.scene.Where(o => o.name.StartsWith("hum")).ToArray();
 		Assert.All(figure.Skip(1), part => Assert.Equal(Color.yellow, part.GetComponent<Renderer>().material.color));
 		Assert.Equal(1, figure[0].GetComponent<PhotonView>().ownerId);
 		Do("drag 355 163 50 0");
 		Vector3 root = figure[0].transform.position;
-		Assert.True(root.x > 15f);
+		Assert.Equal(25f, root.x, 2);
 		Near(root.x, 0f, 0f, figure[1].transform.position);
 		Near(root.x, 5f, 0f, figure[2].transform.position);
 	}
@@ -159,7 +168,9 @@ public class JobTests {
 	[Fact]
 	public void TateTurnsTextIntoColumnsRightToLeft() {
 		string n = Environment.NewLine;
-		Assert.Equal("　　c　a　" + n + "　　d　b　" + n + "　　　　　　" + n, Tool.tate("ab\r\ncd\r\n"));
+		string columns = "　　c　a　" + n + "　　d　b　" + n + "　　　　　　" + n;
+		Assert.Equal(columns, Tool.tate("ab\r\ncd\r\n"));
+		Assert.Equal(columns, Tool.tate("ab\ncd\n"));
 	}
 
 	[Fact]
@@ -184,6 +195,8 @@ public class JobTests {
 		Assert.Equal(294, AudioGraph.y[2, 11]);
 		Do("swipe 675 100 0 -50");
 		Assert.Equal(284, AudioGraph.y[2, 11]);
+		Do("tap 675 300", "drag 673 100 0 50");
+		Assert.Equal(291, AudioGraph.y[2, 12]);
 	}
 
 	[Fact]
@@ -237,6 +250,8 @@ public class JobTests {
 		Do("tap 675 300", "swipe 675 100 0 50");
 		Assert.Equal(294, LightGraph.y[1, 11]);
 		Assert.Equal(8f, Get<Light>("Center").intensity, 3);
+		Do("tap 675 300", "drag 673 100 0 50");
+		Assert.Equal(291, LightGraph.y[1, 12]);
 	}
 
 	[Fact]

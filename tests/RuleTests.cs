@@ -41,6 +41,15 @@ public class RuleTests {
 	}
 
 	[Fact]
+	public void GraphsStartForAScriptOfMoreThan498Lines() {
+		Stage(false);
+		Load_Daihon.afterConvert = new string[500];
+		Do("send ModeControl ChangeLightMode", "send ModeControl ChangeAudioMode");
+		Assert.Equal(290, LightGraph.y[0, 1001]);
+		Assert.Equal(284, AudioGraph.y[0, 1001]);
+	}
+
+	[Fact]
 	public void BarMovesToATappedColumnStaysForATapOutsideAndHidesOnTheSameColumn() {
 		Stage(false, "send ModeControl ChangeLightMode", "tap 675 300");
 		Assert.Equal(98.075f, Named("LightBar").transform.position.x, 3);

@@ -106,6 +106,10 @@ namespace UnityEngine {
 			return System.Math.Abs(f);
 		}
 
+		public static int Max(int a, int b) {
+			return System.Math.Max(a, b);
+		}
+
 		public static float Sin(float f) {
 			return (float)System.Math.Sin(f);
 		}
