@@ -59,14 +59,14 @@ public class AudioGraph : MonoBehaviour
 				for(int i=0;i<22;i+=2){
 					// The two points of a column sit 0.1 apart, so a step between them draws as a
 					// near-vertical edge rather than a slope.
-					x[0,i] = (float)113.2 - (i/2) * (float)2.75 + (float)0.1;
-					x[0,i+1] = (float)113.2 - (i/2) * (float)2.75;
+					x[0,i] = 113.2f - (i/2) * 2.75f + 0.1f;
+					x[0,i+1] = 113.2f - (i/2) * 2.75f;
 				}
 
 				for(int i=0;i<22;i+=2){
 					for(int j=1;j<num_audio;j++){
-						x[j,i] = (float)113.2 - (i/2) * (float)2.75 + (float)0.1;
-						x[j,i+1] = (float)113.2 - (i/2) * (float)2.75;
+						x[j,i] = 113.2f - (i/2) * 2.75f + 0.1f;
+						x[j,i+1] = 113.2f - (i/2) * 2.75f;
 					}
 				}
 
@@ -87,16 +87,15 @@ public class AudioGraph : MonoBehaviour
     	// Drags count only inside the script panel's lower band, and only while the position bar
     	// is hidden.
     	if(!(AudioBar.bar_active) && Screen.width*0.45<d.pos.x && Screen.width*0.95>d.pos.x && Screen.height*0.4>d.pos.y){
-	        Vector3 vec = new Vector3();
-	       	vec = SettingCamera.ScreenToWorldPoint(d.pos);
+	        Vector3 vec = SettingCamera.ScreenToWorldPoint(d.pos);
 		    vec.z = 200;
 
 		    // The nearest column wins. pn stays 9999 if nothing matches.
 		    float gap = 9999;
 		    int pn = 9999;
 		    for(int i=0;i<22;i+=2){
-				if(Mathf.Abs(vec.x - ((float)113.2 - (i/2) * (float)2.75)) < gap){
-					gap = Mathf.Abs(vec.x - ((float)113.2 - (i/2) * (float)2.75));
+				if(Mathf.Abs(vec.x - (113.2f - (i/2) * 2.75f)) < gap){
+					gap = Mathf.Abs(vec.x - (113.2f - (i/2) * 2.75f));
 					pn=i;
 				}
 			}
@@ -104,30 +103,30 @@ public class AudioGraph : MonoBehaviour
 			// A flat column moves both points. On a sloped column only its higher point follows
 			// the finger, so the ramp's direction is kept.
 			if(y[Drop.value,Load_Daihon.scroll*2+pn]==y[Drop.value,Load_Daihon.scroll*2+pn+1]){
-				if((float)284 < vec.y && vec.y < (float)294){
+				if(284f < vec.y && vec.y < 294f){
 					y[Drop.value,Load_Daihon.scroll*2+pn] = (int)vec.y;
 					y[Drop.value,Load_Daihon.scroll*2+pn+1] = (int)vec.y;
-				}else if(vec.y <= (float)284){
+				}else if(vec.y <= 284f){
 					y[Drop.value,Load_Daihon.scroll*2+pn] = 284;
 					y[Drop.value,Load_Daihon.scroll*2+pn+1] = 284;
-				}else if((float)294 <= vec.y){
+				}else if(294f <= vec.y){
 					y[Drop.value,Load_Daihon.scroll*2+pn] = 294;
 					y[Drop.value,Load_Daihon.scroll*2+pn+1] = 294;
 				}
 			}else if(y[Drop.value,Load_Daihon.scroll*2+pn] < y[Drop.value,Load_Daihon.scroll*2+pn+1]){
-				if((float)284 < vec.y && vec.y < (float)294){
+				if(284f < vec.y && vec.y < 294f){
 					y[Drop.value,Load_Daihon.scroll*2+pn+1] = (int)vec.y;
-				}else if(vec.y <= (float)284){
+				}else if(vec.y <= 284f){
 					y[Drop.value,Load_Daihon.scroll*2+pn+1] = 284;
-				}else if((float)294 <= vec.y){
+				}else if(294f <= vec.y){
 					y[Drop.value,Load_Daihon.scroll*2+pn+1] = 294;
 				}
 			}else{
-				if((float)284 < vec.y && vec.y < (float)294){
+				if(284f < vec.y && vec.y < 294f){
 					y[Drop.value,Load_Daihon.scroll*2+pn] = (int)vec.y;
-				}else if(vec.y <= (float)284){
+				}else if(vec.y <= 284f){
 					y[Drop.value,Load_Daihon.scroll*2+pn] = 284;
-				}else if((float)294 <= vec.y){
+				}else if(294f <= vec.y){
 					y[Drop.value,Load_Daihon.scroll*2+pn] = 294;
 				}
 			}

@@ -69,14 +69,14 @@ public class LightGraph : MonoBehaviour {
 				for (int i=0; i<22; i += 2) {
 					// Cell n sits at 113.2 - 2.75n, with its first point 0.1 to the right: n=1
 					// gives 110.55 and 110.45.
-					x[0,i] = 113.2f - ((float)(i / 2) * 2.75f) + 0.1f;
-					x[0,i + 1] = 113.2f - (float)(i / 2) * 2.75f;
+					x[0,i] = 113.2f - ((i / 2) * 2.75f) + 0.1f;
+					x[0,i + 1] = 113.2f - (i / 2) * 2.75f;
 				}
 
 				for(int i=0; i<22; i+=2){
 					for(int j = 1; j<num_light; j++){
-						x[j,i + 0] = 113.2f - ((float)(i / 2) * 2.75f) + 0.1f;
-						x[j,i + 1] =  113.2f - (float)(i / 2) * 2.75f;
+						x[j,i + 0] = 113.2f - ((i / 2) * 2.75f) + 0.1f;
+						x[j,i + 1] =  113.2f - (i / 2) * 2.75f;
 					}
 				}
 
@@ -95,8 +95,7 @@ public class LightGraph : MonoBehaviour {
 		// Drags edit the graph only in the lower right area and only while the bar is hidden,
 		// since the bar uses swipes.
 		if(Screen.width*0.45<d.pos.x && Screen.width*0.95>d.pos.x && Screen.height*0.4>d.pos.y && !LightBar.bar_active){	//バーが非表示だったら
-			Vector3 dragPosition = new Vector3();//SettingCameraのスクリーン座標をVector3型へ変換
-			dragPosition = SettingCamera.ScreenToWorldPoint (d.pos);
+			Vector3 dragPosition = SettingCamera.ScreenToWorldPoint (d.pos);//SettingCameraのスクリーン座標をVector3型へ変換
 			dragPosition.z = 200.0f;
 			if (294f <= dragPosition.y)dragPosition.y = 294f;
 			if (dragPosition.y <= 284f)dragPosition.y = 284f;//上下限を超えたら調整
@@ -104,8 +103,8 @@ public class LightGraph : MonoBehaviour {
 			float MIN_X = 9999;
 			int MIN_X_Number = 9999;
 			for (int i = 0; i < 22; i += 2) {
-				if (Mathf.Abs (dragPosition.x - (113.2f - (float)(i / 2) * 2.75f)) < MIN_X) {
-					MIN_X = Mathf.Abs (dragPosition.x - (113.2f - (float)(i / 2) * 2.75f));//比較
+				if (Mathf.Abs (dragPosition.x - (113.2f - (i / 2) * 2.75f)) < MIN_X) {
+					MIN_X = Mathf.Abs (dragPosition.x - (113.2f - (i / 2) * 2.75f));//比較
 					MIN_X_Number = i;//座標
 				}
 			}
