@@ -25,21 +25,17 @@ public class LightGraph : MonoBehaviour {
 	void OnEnable(){
 
 		//タッチイベントの検出に使用
-		IT_Gesture.DraggingHandler dr = new IT_Gesture.DraggingHandler(OnDragging);
-		IT_Gesture.onDraggingE += dr;
+		IT_Gesture.onDraggingE += new IT_Gesture.DraggingHandler(OnDragging);
 
-		IT_Gesture.SwipeHandler sw = new IT_Gesture.SwipeHandler (OnSwipe);
-		IT_Gesture.onSwipeE += sw;
+		IT_Gesture.onSwipeE += new IT_Gesture.SwipeHandler(OnSwipe);
 
 	}
 
 	void OnDisable(){
 
-		IT_Gesture.DraggingHandler dr = new IT_Gesture.DraggingHandler(OnDragging);
-		IT_Gesture.onDraggingE -= dr;
+		IT_Gesture.onDraggingE -= new IT_Gesture.DraggingHandler(OnDragging);
 
-		IT_Gesture.SwipeHandler sw = new IT_Gesture.SwipeHandler (OnSwipe);
-		IT_Gesture.onSwipeE -= sw;
+		IT_Gesture.onSwipeE -= new IT_Gesture.SwipeHandler(OnSwipe);
 	}
 	
 	void Start () {

@@ -27,28 +27,22 @@ public class ToolMove : MonoBehaviour {
 	void OnEnable() {
 		IT_Gesture.onMultiTapE +=new IT_Gesture.MultiTapHandler(OnTap);
 		//タッチイベントの検出に使用
-		IT_Gesture.DraggingStartHandler dra_Start = new IT_Gesture.DraggingStartHandler(OnDraggingStart);
-		IT_Gesture.onDraggingStartE += dra_Start;
+		IT_Gesture.onDraggingStartE += new IT_Gesture.DraggingStartHandler(OnDraggingStart);
 		
-		IT_Gesture.DraggingHandler dr = new IT_Gesture.DraggingHandler(OnDragging);
-		IT_Gesture.onDraggingE += dr;
+		IT_Gesture.onDraggingE += new IT_Gesture.DraggingHandler(OnDragging);
 		
-		IT_Gesture.DraggingEndHandler dra = new IT_Gesture.DraggingEndHandler(OnDraggingEnd);
-		IT_Gesture.onDraggingEndE += dra;
+		IT_Gesture.onDraggingEndE += new IT_Gesture.DraggingEndHandler(OnDraggingEnd);
 	}
 	
 	//OnEnableの逆　登録解除
 	void OnDisable() {
 		IT_Gesture.onMultiTapE -= new IT_Gesture.MultiTapHandler(OnTap);
 		//タッチイベントの検出に使用
-		IT_Gesture.DraggingStartHandler dra_Start = new IT_Gesture.DraggingStartHandler(OnDraggingStart);
-		IT_Gesture.onDraggingStartE -= dra_Start;
+		IT_Gesture.onDraggingStartE -= new IT_Gesture.DraggingStartHandler(OnDraggingStart);
 		
-		IT_Gesture.DraggingHandler dr = new IT_Gesture.DraggingHandler(OnDragging);
-		IT_Gesture.onDraggingE -= dr;
+		IT_Gesture.onDraggingE -= new IT_Gesture.DraggingHandler(OnDragging);
 		
-		IT_Gesture.DraggingEndHandler dra = new IT_Gesture.DraggingEndHandler(OnDraggingEnd);
-		IT_Gesture.onDraggingEndE -= dra;
+		IT_Gesture.onDraggingEndE -= new IT_Gesture.DraggingEndHandler(OnDraggingEnd);
 	}
 	//色を変える関数
 	private void ColorChange(){
