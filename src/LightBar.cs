@@ -21,8 +21,7 @@ public class LightBar : MonoBehaviour
     void OnTap(Tap t){
         Vector3 pos = this.transform.position;
 
-        Vector3 vec3 = t.pos;
-        Vector3 vec = SettingCamera.ScreenToWorldPoint(vec3);
+        Vector3 vec = SettingCamera.ScreenToWorldPoint(t.pos);
         
         int before_bar = now_bar;
         for(now_bar=0;now_bar<10;now_bar++){

@@ -20,7 +20,7 @@ public class ToolMove2 : Photon.MonoBehaviour {
 		_camera = GameObject.Find("StageCamera");
 		StageCamera = _camera.GetComponent<Camera>();
 		// A random name lets the name-based hit test match only this prop.
-		name = "obj" + Random.value.ToString();;
+		name = "obj" + Random.value.ToString();
 	}
 
 	void OnEnable() {
