@@ -6,8 +6,8 @@ using UnityEngine;
 /// </summary>
 public class AudioPlayer : MonoBehaviour {
 	
-	public AudioClip[] audioClip = new AudioClip[7];
-	public AudioSource[] audioSource = new AudioSource[7];
+	public AudioClip[] audioClip = new AudioClip[AudioGraph.num_audio];
+	public AudioSource[] audioSource = new AudioSource[AudioGraph.num_audio];
 	public GameObject now;
 	private Vector3 stPos;
 	public static bool starting = false;
