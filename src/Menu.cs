@@ -34,14 +34,14 @@ public static float getz() {
   {
 	Rect InputX = new Rect( 10f, 10f, 80f, 30f ); 
   	GUI.Label ( new Rect( 95f, 10f, 10f, 30f ), "×");
-  	Rect InputY = new Rect( 110f, 10f, 80f, 30f ); 
+  	Rect InputZ = new Rect( 110f, 10f, 80f, 30f ); 
   	GUI.Label ( new Rect( 195f, 10f, 10f, 30f ), "×");
-  	Rect InputZ = new Rect( 210f, 10f, 80f, 30f ); 
+  	Rect InputY = new Rect( 210f, 10f, 80f, 30f ); 
   	text_x = GUI.TextField( InputX, text_x, 16 );
   	// The middle box edits z and the last box edits y, so the screen order is width × depth ×
   	// height.
-  	text_z = GUI.TextField( InputY, text_z, 16 );
-  	text_y = GUI.TextField( InputZ, text_y, 16 );
+  	text_z = GUI.TextField( InputZ, text_z, 16 );
+  	text_y = GUI.TextField( InputY, text_y, 16 );
 	float value;
 	// Text that does not parse keeps the previous value.
 	if(float.TryParse(text_x, out value)){
